@@ -302,7 +302,7 @@ namespace TTR01U25
                     PrintRow = 10000;
                 }
 
-                while(PrintRow >= 10000 && PrintRow < 10016)
+                while(IsLegend && PrintRow >= 10000 && PrintRow < 10016)
                 {
                     if(rR.Y + szF.Height > rect.Bottom - szF.Height*2)
                     {

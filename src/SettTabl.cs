@@ -46,9 +46,10 @@ namespace TTR01U25
             for (int day = 0; day < 7; day++)
             {
                 Label fn = new Label();
-                fn.Location = new System.Drawing.Point(335, 36 + day * 30);
-                fn.Size = new System.Drawing.Size(32, 16);
+                fn.Location = new System.Drawing.Point(335, 30 + day * 30);
+                fn.Size = new System.Drawing.Size(32, 26);
                 fn.Text = CurrTabl.WeekDay[day + 1];
+                fn.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                 Controls.Add(fn);
                 for (int i = 0; i < 4; i++)
                 {
