@@ -31,14 +31,14 @@ namespace TTR01U25.Tests
         }
 
         /// <summary>Lets the program's own modal dialogs run for a moment, then handles the one that opens.</summary>
-        public static void Answer<T>(Action<T> act) where T : Form
+        public static void Answer<T>(Action<T> act, string typeName = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f is T && f.Visible)
+                    if (f is T && f.Visible && (typeName == null || f.GetType().Name == typeName))
                     {
                         timer.Dispose();
                         act((T)f);
@@ -58,7 +58,7 @@ namespace TTR01U25.Tests
             typeof(FileDialog).GetField("fileNames", All).SetValue(dialog, new[] { path });
             typeof(FileDialog).GetMethod("CleanupOnClose", All).Invoke(dialog, null);
             f.DialogResult = DialogResult.OK;
-        });
+        }, "DialogForm");
 
         public static MainForm Open(string port = StandIn.Port)
         {
