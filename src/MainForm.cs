@@ -1912,6 +1912,7 @@ namespace TTR01U25
             System.Xml.XmlReaderSettings xs = new System.Xml.XmlReaderSettings();
             xs.DtdProcessing = System.Xml.DtdProcessing.Prohibit;
             xs.XmlResolver = null;
+            xs.CheckCharacters = false;      // текст идентификации дополнен нулями
             using( System.Xml.XmlReader xr = System.Xml.XmlReader.Create( fd.FileName, xs ) )
             {
                dss.ReadXml( xr, XmlReadMode.ReadSchema );
