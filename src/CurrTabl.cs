@@ -10,7 +10,6 @@ namespace TTR01U25
     /// </summary>
     public class CurrTabl : UserControl
     {
-        private MainForm mainForm;
         private DataTable dataTable;
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lbClck;
@@ -49,7 +48,6 @@ namespace TTR01U25
 
         public void Init_Data(MainForm form, string tableName)
         {
-            mainForm = form;
             dataTable = new DataTable(tableName);
             dataTable.Columns.Add(new DataColumn("Clck", typeof(string), null, MappingType.Attribute));
             foreach (string name in new string[] { "ModA", "ModB", "Conf", "Pmp1", "Pmp2", "Pmp3", "Pmp4", "Dinp", "Dout", "Flgs", "Chip" })
