@@ -472,6 +472,7 @@ namespace TTR01U25
             | System.Windows.Forms.AnchorStyles.Right)));
          this.tbLog.BackColor = System.Drawing.Color.Black;
          this.tbLog.ContextMenuStrip = this.contextLog;
+         this.tbLog.ContextMenu = null;    // под Mono своё меню TextBox закрывает contextLog
          this.tbLog.Font = new System.Drawing.Font("Lucida Console", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
          this.tbLog.ForeColor = System.Drawing.Color.White;
          this.tbLog.Location = new System.Drawing.Point(0, 86);
