@@ -147,6 +147,7 @@ namespace TTR01U25
             StartPosition = FormStartPosition.CenterParent;
             this.Text = "изменить значение";
             this.PreviewKeyDown += new PreviewKeyDownEventHandler(Change_PreviewKeyDown);
+            foreach (Control c in new Control[] { btYes, btNo, btUp, btDown }) c.PreviewKeyDown += new PreviewKeyDownEventHandler(Change_PreviewKeyDown);
             this.KeyDown += new KeyEventHandler(Change_KeyDown);
             gb.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -1171,6 +1171,8 @@ namespace TTR01U25
                btConf.BackColor = color; return;
             case ResultEnum.BT_VERS:
                btVers.BackColor = color; return;
+            case ResultEnum.BT_STXT:
+               btStxt.BackColor = color; return;
          }
       }
 
@@ -1204,7 +1206,7 @@ namespace TTR01U25
                ResultColor( ((ResultEnum)(1<<i)), Color.Gainsboro);
             }
          }
-         if( ResultTimers[0] == 0 )
+         if( ResultTimers[0] > 0 && --ResultTimers[0] == 0 )
          {
             lbMessage.Text = "";
          }
@@ -1605,6 +1607,7 @@ namespace TTR01U25
             Conf = 0;
             OnSet_Sett( 0, true );
          }
+         f.Dispose();
       }
 
       private void btConf_Click(object sender, EventArgs e)
@@ -1621,6 +1624,7 @@ namespace TTR01U25
             Conf = 5;
             OnSet_Sett( 0, true);
          }
+         f.Dispose();
       }
 
       private void OnSet_Sett(int tag, bool NotError)
@@ -1791,6 +1795,7 @@ namespace TTR01U25
             bbb[2] = 1; bbb[6] = 7; bbb[7] = 0x80;
             Mdbs_WriteHoldings(42100, 2100, bbb, "Команда очистки архива");
          }
+         f.Dispose();
       }
 
       private void btHrcs_Click(object sender, EventArgs e)
@@ -1916,7 +1921,8 @@ namespace TTR01U25
             xs.CheckCharacters = false;      // текст идентификации дополнен нулями
             using( System.Xml.XmlReader xr = System.Xml.XmlReader.Create( fd.FileName, xs ) )
             {
-               dss.ReadXml( xr, XmlReadMode.ReadSchema );
+               try { dss.ReadXml( xr, XmlReadMode.ReadSchema ); }
+               catch( System.Xml.XmlException ) { dss = new DataSet(); }   // не XML - "Неверный файл"
             }
             if( dss.DataSetName == "TTR01U_25v0501" )
             {
@@ -1977,7 +1983,7 @@ namespace TTR01U25
             try
             {
                fsr = System.IO.File.OpenRead(sFileName);
-               FileArray = new byte[(int)fsr.Length];
+               FileArray = new byte[((int)fsr.Length + 1023) / 1024 * 1024];   // до целых страниц по 1024 байт
                fsr.Read(FileArray, 0, (int)fsr.Length);
                b = true;
             }
@@ -2158,6 +2164,7 @@ namespace TTR01U25
             HrecPrnt.UserText = f.cbText.Checked ? Info.Get_Text():null;
             HrecPrnt.Print();
          }
+         f.Dispose();
       }
 
       private void btExcl_Click(object sender, EventArgs e)

@@ -105,6 +105,7 @@ namespace TTR01U25
 				printPreviewDialog.StartPosition = FormStartPosition.CenterParent;
 				printPreviewDialog.ShowDialog();
 			}
+			pd.Dispose();
 		}
 
 		private void printDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
@@ -129,6 +130,7 @@ namespace TTR01U25
             Brush brush = Brushes.Black;
             StringBuilder s = new StringBuilder(16);
             
+            using (format)
             using (Font tabFont = new Font ("Arial", 10))
             using (Font fnt = new Font ("Arial", 8))
             {

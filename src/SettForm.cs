@@ -406,10 +406,11 @@ namespace TTR01U25
             }
             lbMess.Text = sb.ToString();
             // KeyPreview, set in InitializeComponent, lets the form see keys before the focused
-            // button does.
+            // button does; the buttons' PreviewKeyDown keeps the arrows from moving the focus.
             MouseWheel += Change_MouseWheel;
             KeyDown += Change_KeyDown;
             PreviewKeyDown += Change_PreviewKeyDown;
+            foreach (Control c in new Control[] { btYes, btNo, btUp, btDown }) c.PreviewKeyDown += Change_PreviewKeyDown;
         }
         /// <summary>
         /// Subtracts Stp and clamps at Min, except for the registers listed below.

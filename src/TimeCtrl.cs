@@ -147,7 +147,7 @@ namespace TTR01U25
 
 		public void ClearView()
 		{
-			UpdateView(null, null, null);
+			UpdateView(null, "", null);
 		}
 
 		public void UpdateView(System.Data.DataRow row, string text, int? hash)
@@ -167,7 +167,7 @@ namespace TTR01U25
 			{
 				int hsh = (int)hash;
 
-				row["Hash"] = hsh; 
+				if(row != null) row["Hash"] = hsh; 
 				if(hsh != 0)
 				{
 					lbTime.BackColor = Color.Tomato;

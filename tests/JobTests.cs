@@ -74,6 +74,18 @@ namespace TTR01U25.Tests
                 Assert.Contains("> 01 06 05 46 00 02", stand.Log);
                 Assert.Equal(2, Cell(f, "SetB", "R41151"));
 
+                // the arrow key steps the value while a dialog button has the focus
+                H.Answer<SettForm>(s =>
+                {
+                    var yes = H.Get<Button>(s, "btYes");     // as Mono's message loop hands a key to the focused button
+                    var m = Message.Create(yes.Handle, 0x100, (IntPtr)Keys.Up, IntPtr.Zero);
+                    if (yes.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed) H.Call(yes, "WndProc", m);
+                    s.DialogResult = DialogResult.Yes;
+                });
+                H.Call(H.Get<SettTabl>(f, "SetA"), "ChangeReg", 41152);
+                H.WaitFor(() => Cell(f, "SetA", "R41152") is int);
+                Assert.Equal(21, Cell(f, "SetA", "R41152"));
+
                 // D3 of the sensor table: plus, Да
                 var sens = H.Get<SensTabl>(f, "Sens");
                 H.Answer<SensForm>(s => { H.Click(s, "btUp_Click"); s.DialogResult = DialogResult.Yes; });
@@ -173,7 +185,7 @@ namespace TTR01U25.Tests
         public void Firmware_LoadedPageByPage_OrRefused()
         {
             string bin = H.Temp("firmware.bin");
-            var image = new byte[2048];
+            var image = new byte[1500];     // the last page only partly filled
             new Random(5).NextBytes(image);
             File.WriteAllBytes(bin, image);
             string loader = "R 0 " + BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes("TTR-01A (00)    01.00 2015-12-17")).Replace('-', ' ') + "\n";
@@ -183,7 +195,7 @@ namespace TTR01U25.Tests
                 H.AnswerFile(bin);
                 H.Click(f, "btProg_Click");
                 H.WaitFor(() => stand.Log.Contains("> 01 10 0C 1C"), 40);
-                var pages = new byte[image.Length];
+                var pages = new byte[2048];
                 var buffer = new byte[1024];
                 foreach (Match m in Regex.Matches(stand.Log, "> 01 10 (1[01] [0-9A-F]{2}) 00 40 80 ([0-9A-F ]{383})|> 01 10 20 01 00 01 02 ([0-9A-F]{2} [0-9A-F]{2})"))
                 {
@@ -197,7 +209,8 @@ namespace TTR01U25.Tests
                         buffer.CopyTo(pages, Convert.ToInt32(m.Groups[3].Value.Replace(" ", ""), 16));
                     }
                 }
-                Assert.Equal(image, pages);
+                Assert.Equal(image, pages.Take(image.Length));
+                Assert.All(pages.Skip(image.Length), b => Assert.Equal(0, b));
                 Assert.Contains("> 01 10 00 00 00 02 04 08 00 20 00", stand.Log);
             }
             using (var stand = new StandIn())

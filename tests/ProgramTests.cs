@@ -140,6 +140,12 @@ namespace TTR01U25.Tests
                 H.Click(g, "btLoad_Click");
                 Assert.StartsWith("Неверный файл", H.Get<Label>(g, "lbMessage").Text);
                 Assert.Equal("000777", Table(g, "Info").Rows[0]["Numb"]);
+
+                string text = H.Temp("text.ttr");
+                File.WriteAllText(text, "не XML");
+                H.AnswerFile(text);
+                H.Click(g, "btLoad_Click");
+                Assert.Equal("Неверный файл " + text, H.Get<Label>(g, "lbMessage").Text);
             }
         }
 
