@@ -20,17 +20,17 @@ namespace TTR01U25
         private DataGridView gridView;
         private ContextMenuStrip context;
         private ToolStripMenuItem tsMenuItem;
-        private DataGridViewTextBoxColumn сNrec;
-        private DataGridViewTextBoxColumn сTime;
-        private DataGridViewTextBoxColumn сModA;
-        private DataGridViewTextBoxColumn сPmp1;
-        private DataGridViewTextBoxColumn сPmp2;
-        private DataGridViewTextBoxColumn сModB;
-        private DataGridViewTextBoxColumn сPmp3;
-        private DataGridViewTextBoxColumn сPmp4;
+        private DataGridViewTextBoxColumn cNrec;
+        private DataGridViewTextBoxColumn cTime;
+        private DataGridViewTextBoxColumn cModA;
+        private DataGridViewTextBoxColumn cPmp1;
+        private DataGridViewTextBoxColumn cPmp2;
+        private DataGridViewTextBoxColumn cModB;
+        private DataGridViewTextBoxColumn cPmp3;
+        private DataGridViewTextBoxColumn cPmp4;
         private DataGridViewTextBoxColumn cDinp;
-        private DataGridViewTextBoxColumn сOutp;
-        private DataGridViewTextBoxColumn сFlag;
+        private DataGridViewTextBoxColumn cOutp;
+        private DataGridViewTextBoxColumn cFlag;
         private DataGridViewTextBoxColumn Chip;
 
         public static int NHHDR=8, NHREC=32;
@@ -153,7 +153,7 @@ namespace TTR01U25
 
         public void UpdateGridView(DataRow row)
         {
-            string[] menu_ = new string[] { 
+            string[] cells = new string[] { 
                 string.Format( "{0:D4}", (int)row["Nrec"]+1),
                 (string)row["Time"],
                 ModsToString( (int)row["ModA"], ((int)row["Conf"])>>4 ),
@@ -168,7 +168,7 @@ namespace TTR01U25
                 TmprToString((int)row["Chip"])
                 };
             DataGridViewRow newRow = new DataGridViewRow();
-            newRow.CreateCells(gridView, menu_);
+            newRow.CreateCells(gridView, cells);
             gridView.Rows.Add(newRow);
             gridView.FirstDisplayedCell =
                 gridView.Rows[gridView.Rows.Count - 1].Cells[0];
@@ -491,17 +491,17 @@ namespace TTR01U25
             gridView = new DataGridView();
             context = new ContextMenuStrip(components);
             tsMenuItem = new ToolStripMenuItem();
-            сNrec = new DataGridViewTextBoxColumn();
-            сTime = new DataGridViewTextBoxColumn();
-            сModA = new DataGridViewTextBoxColumn();
-            сPmp1 = new DataGridViewTextBoxColumn();
-            сPmp2 = new DataGridViewTextBoxColumn();
-            сModB = new DataGridViewTextBoxColumn();
-            сPmp3 = new DataGridViewTextBoxColumn();
-            сPmp4 = new DataGridViewTextBoxColumn();
+            cNrec = new DataGridViewTextBoxColumn();
+            cTime = new DataGridViewTextBoxColumn();
+            cModA = new DataGridViewTextBoxColumn();
+            cPmp1 = new DataGridViewTextBoxColumn();
+            cPmp2 = new DataGridViewTextBoxColumn();
+            cModB = new DataGridViewTextBoxColumn();
+            cPmp3 = new DataGridViewTextBoxColumn();
+            cPmp4 = new DataGridViewTextBoxColumn();
             cDinp = new DataGridViewTextBoxColumn();
-            сOutp = new DataGridViewTextBoxColumn();
-            сFlag = new DataGridViewTextBoxColumn();
+            cOutp = new DataGridViewTextBoxColumn();
+            cFlag = new DataGridViewTextBoxColumn();
             Chip = new DataGridViewTextBoxColumn();
             ((ISupportInitialize)gridView).BeginInit();
             context.SuspendLayout();
@@ -522,17 +522,17 @@ namespace TTR01U25
             headerStyle.WrapMode = DataGridViewTriState.True;
             gridView.ColumnHeadersDefaultCellStyle = headerStyle;
             gridView.Columns.AddRange(new DataGridViewColumn[] {
-                сNrec,
-                сTime,
-                сModA,
-                сPmp1,
-                сPmp2,
-                сModB,
-                сPmp3,
-                сPmp4,
+                cNrec,
+                cTime,
+                cModA,
+                cPmp1,
+                cPmp2,
+                cModB,
+                cPmp3,
+                cPmp4,
                 cDinp,
-                сOutp,
-                сFlag,
+                cOutp,
+                cFlag,
                 Chip});
             gridView.ContextMenuStrip = context;
             gridView.Dock = DockStyle.Fill;
@@ -566,86 +566,86 @@ namespace TTR01U25
             tsMenuItem.Text = "оставить в диапазоне";
             tsMenuItem.Click += new EventHandler(tsMenuItem_Click);
             // 
-            // сNrec
+            // cNrec
             // 
             nrecStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            сNrec.DefaultCellStyle = nrecStyle;
-            сNrec.Frozen = true;
-            сNrec.HeaderText = "№";
-            сNrec.Name = "сNrec";
-            сNrec.ReadOnly = true;
-            сNrec.SortMode = DataGridViewColumnSortMode.NotSortable;
-            сNrec.ToolTipText = "Номер записи";
-            сNrec.Width = 40;
+            cNrec.DefaultCellStyle = nrecStyle;
+            cNrec.Frozen = true;
+            cNrec.HeaderText = "№";
+            cNrec.Name = "cNrec";
+            cNrec.ReadOnly = true;
+            cNrec.SortMode = DataGridViewColumnSortMode.NotSortable;
+            cNrec.ToolTipText = "Номер записи";
+            cNrec.Width = 40;
             // 
-            // сTime
+            // cTime
             // 
             timeStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            сTime.DefaultCellStyle = timeStyle;
-            сTime.DividerWidth = 3;
-            сTime.Frozen = true;
-            сTime.HeaderText = "Время";
-            сTime.MinimumWidth = 112;
-            сTime.Name = "сTime";
-            сTime.ReadOnly = true;
-            сTime.SortMode = DataGridViewColumnSortMode.NotSortable;
-            сTime.ToolTipText = "Время начала записи";
-            сTime.Width = 114;
+            cTime.DefaultCellStyle = timeStyle;
+            cTime.DividerWidth = 3;
+            cTime.Frozen = true;
+            cTime.HeaderText = "Время";
+            cTime.MinimumWidth = 112;
+            cTime.Name = "cTime";
+            cTime.ReadOnly = true;
+            cTime.SortMode = DataGridViewColumnSortMode.NotSortable;
+            cTime.ToolTipText = "Время начала записи";
+            cTime.Width = 114;
             // 
-            // сModA
+            // cModA
             // 
-            сModA.HeaderText = "Режимы А";
-            сModA.Name = "сModA";
-            сModA.ReadOnly = true;
-            сModA.SortMode = DataGridViewColumnSortMode.NotSortable;
+            cModA.HeaderText = "Режимы А";
+            cModA.Name = "cModA";
+            cModA.ReadOnly = true;
+            cModA.SortMode = DataGridViewColumnSortMode.NotSortable;
             // 
-            // сPmp1
+            // cPmp1
             // 
             pmp1Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            сPmp1.DefaultCellStyle = pmp1Style;
-            сPmp1.HeaderText = "Н1, мин";
-            сPmp1.Name = "сPmp1";
-            сPmp1.ReadOnly = true;
-            сPmp1.ToolTipText = "Наработка насоса Н1";
-            сPmp1.Width = 60;
+            cPmp1.DefaultCellStyle = pmp1Style;
+            cPmp1.HeaderText = "Н1, мин";
+            cPmp1.Name = "cPmp1";
+            cPmp1.ReadOnly = true;
+            cPmp1.ToolTipText = "Наработка насоса Н1";
+            cPmp1.Width = 60;
             // 
-            // сPmp2
+            // cPmp2
             // 
             pmp2Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            сPmp2.DefaultCellStyle = pmp2Style;
-            сPmp2.HeaderText = "Н2, мин";
-            сPmp2.Name = "сPmp2";
-            сPmp2.ReadOnly = true;
-            сPmp2.ToolTipText = "Наработка насоса Н2";
-            сPmp2.Width = 60;
+            cPmp2.DefaultCellStyle = pmp2Style;
+            cPmp2.HeaderText = "Н2, мин";
+            cPmp2.Name = "cPmp2";
+            cPmp2.ReadOnly = true;
+            cPmp2.ToolTipText = "Наработка насоса Н2";
+            cPmp2.Width = 60;
             // 
-            // сModB
+            // cModB
             // 
-            сModB.HeaderText = "Режимы В";
-            сModB.Name = "сModB";
-            сModB.ReadOnly = true;
-            сModB.SortMode = DataGridViewColumnSortMode.NotSortable;
+            cModB.HeaderText = "Режимы В";
+            cModB.Name = "cModB";
+            cModB.ReadOnly = true;
+            cModB.SortMode = DataGridViewColumnSortMode.NotSortable;
             // 
-            // сPmp3
+            // cPmp3
             // 
             pmp3Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            сPmp3.DefaultCellStyle = pmp3Style;
-            сPmp3.HeaderText = "Н3, мин";
-            сPmp3.Name = "сPmp3";
-            сPmp3.ReadOnly = true;
-            сPmp3.ToolTipText = "Наработка насоса Н3";
-            сPmp3.Width = 60;
+            cPmp3.DefaultCellStyle = pmp3Style;
+            cPmp3.HeaderText = "Н3, мин";
+            cPmp3.Name = "cPmp3";
+            cPmp3.ReadOnly = true;
+            cPmp3.ToolTipText = "Наработка насоса Н3";
+            cPmp3.Width = 60;
             // 
-            // сPmp4
+            // cPmp4
             // 
             pmp4Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            сPmp4.DefaultCellStyle = pmp4Style;
-            сPmp4.DividerWidth = 2;
-            сPmp4.HeaderText = "Н4, мин";
-            сPmp4.Name = "сPmp4";
-            сPmp4.ReadOnly = true;
-            сPmp4.ToolTipText = "Наработка насоса Н4";
-            сPmp4.Width = 60;
+            cPmp4.DefaultCellStyle = pmp4Style;
+            cPmp4.DividerWidth = 2;
+            cPmp4.HeaderText = "Н4, мин";
+            cPmp4.Name = "cPmp4";
+            cPmp4.ReadOnly = true;
+            cPmp4.ToolTipText = "Наработка насоса Н4";
+            cPmp4.Width = 60;
             // 
             // cDinp
             // 
@@ -657,25 +657,25 @@ namespace TTR01U25
             cDinp.SortMode = DataGridViewColumnSortMode.NotSortable;
             cDinp.ToolTipText = "Сигналы дискретных датчиков";
             // 
-            // сOutp
+            // cOutp
             // 
             outpStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            сOutp.DefaultCellStyle = outpStyle;
-            сOutp.HeaderText = "Выходы";
-            сOutp.Name = "сOutp";
-            сOutp.ReadOnly = true;
-            сOutp.SortMode = DataGridViewColumnSortMode.NotSortable;
-            сOutp.ToolTipText = "Замыкание выходных ключей";
+            cOutp.DefaultCellStyle = outpStyle;
+            cOutp.HeaderText = "Выходы";
+            cOutp.Name = "cOutp";
+            cOutp.ReadOnly = true;
+            cOutp.SortMode = DataGridViewColumnSortMode.NotSortable;
+            cOutp.ToolTipText = "Замыкание выходных ключей";
             // 
-            // сFlag
+            // cFlag
             // 
             flagStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            сFlag.DefaultCellStyle = flagStyle;
-            сFlag.DividerWidth = 2;
-            сFlag.HeaderText = "События";
-            сFlag.Name = "сFlag";
-            сFlag.ReadOnly = true;
-            сFlag.SortMode = DataGridViewColumnSortMode.NotSortable;
+            cFlag.DefaultCellStyle = flagStyle;
+            cFlag.DividerWidth = 2;
+            cFlag.HeaderText = "События";
+            cFlag.Name = "cFlag";
+            cFlag.ReadOnly = true;
+            cFlag.SortMode = DataGridViewColumnSortMode.NotSortable;
             // 
             // Chip
             // 
