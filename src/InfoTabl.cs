@@ -185,10 +185,10 @@ namespace TTR01U25
         form.UserText = dataTable.Rows[0]["Text"] as string;
         if (DialogResult.Yes == form.ShowDialog()) 
         {
-          byte[] bmtf = new byte [80];
-          byte[] utf8 = Encoding.GetEncoding(1251).GetBytes(form.UserText);
-          Array.Copy(utf8, bmtf, Math.Min(utf8.Length, bmtf.Length));
-          mainForm.WriteMultiply(Addr, bmtf);
+          byte[] data = new byte [80];
+          byte[] bytes = Encoding.GetEncoding(1251).GetBytes(form.UserText);
+          Array.Copy(bytes, data, Math.Min(bytes.Length, data.Length));
+          mainForm.WriteMultiple(Addr, data);
         };
         break;
       default: break;

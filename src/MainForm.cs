@@ -867,7 +867,7 @@ namespace TTR01U25
          this.Mdbs.BackColor = System.Drawing.Color.LightGray;
          this.Mdbs.Baud = 0;
          this.Mdbs.ForeColor = System.Drawing.Color.Black;
-         this.Mdbs.IsLoging = false;
+         this.Mdbs.IsLogging = false;
          this.Mdbs.Location = new System.Drawing.Point(961, 6);
          this.Mdbs.Mode = 0;
          this.Mdbs.Name = "Mdbs";
@@ -1136,7 +1136,7 @@ namespace TTR01U25
       private void LogOnTag(int tag)
       {
          bool logging = (tag < 80000);
-         Mdbs.IsLoging = logging;
+         Mdbs.IsLogging = logging;
       }
       
       private void ResultColor(ResultEnum n, Color color)
@@ -1472,7 +1472,7 @@ namespace TTR01U25
          Mdbs_WriteSingle( tag >> 8 , tag, val, "Запись параметра" );
       }
 
-      public void WriteMultiply(int tag, byte[] bb)
+      public void WriteMultiple(int tag, byte[] bb)
       {
          tag -= 40001;
          Mdbs_WriteHoldings( tag >> 8 , tag, bb, "Запись параметров" );

@@ -69,7 +69,7 @@ namespace TTR01U25
         public int Stop { get; set; }
         public int Tout { get; set; }
         public bool Open { get; set; }
-        public bool IsLoging { get; set; }
+        public bool IsLogging { get; set; }
 
         public void MdbsCtrl_Click(object sender, EventArgs e)
         {
@@ -209,7 +209,7 @@ namespace TTR01U25
             {
                 BeginInvoke((MethodInvoker)delegate { Log(message); });
             }
-            else if (IsLoging && OnLogMessage != null)
+            else if (IsLogging && OnLogMessage != null)
             {
                 OnLogMessage(this, new MdbsMessEventArg(message));
             }

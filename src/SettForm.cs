@@ -157,7 +157,7 @@ namespace TTR01U25
         /// is register − 41101, so each trailing comment names its row's registers. Negative
         /// entries stay ints here and only become two's-complement bytes in DefaultBytes.
         /// </summary>
-        private static readonly int[] DefTable5 =
+        private static readonly int[] DefaultTable =
         {
             0,  0,  5,   0,  5, //41101-41105
             0, 60, 60,  50,-64, //41106-41110
@@ -182,8 +182,8 @@ namespace TTR01U25
         };
         public static int DefaultValue(int reg)
         {
-            int[] dv = DefTable5;
-            // Only 41101..41194 are valid; any other register indexes outside DefTable5 and throws
+            int[] dv = DefaultTable;
+            // Only 41101..41194 are valid; any other register indexes outside DefaultTable and throws
             // IndexOutOfRangeException. Example: 41117 → index 16 → 4.
             reg -= 41101; // 41101 -> 0
             reg = dv[reg];
@@ -197,7 +197,7 @@ namespace TTR01U25
         /// </summary>
         internal static byte[] DefaultBytes(string syst)
         {
-            int[] tab = DefTable5;
+            int[] tab = DefaultTable;
             int nbytes = SettTabl.NBYTES;
             byte[] data = new byte[nbytes];
             int max = nbytes / 2;

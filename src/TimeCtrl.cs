@@ -9,7 +9,7 @@ namespace TTR01U25
 		private System.Windows.Forms.Label lbTime;
 		private System.Windows.Forms.ToolTip toolTip;
 
-		private bool _View;
+		private bool _settView;
 
 		/// <summary>
 		/// Required designer variable.
@@ -179,11 +179,11 @@ namespace TTR01U25
 		{
 			get
 			{
-				return _View;
+				return _settView;
 			}
 			set
 			{
-				_View = value;
+				_settView = value;
 				if(value)
 				{
 					lbTime.Location = new Point(68, 0);

@@ -9,7 +9,7 @@ namespace TTR01U25.Tests
     public class LinkTests
     {
         static MdbsCtrl Link(int mode = 0, int addr = 1) =>
-            new MdbsCtrl { Port = StandIn.Port, Baud = 115200, Addr = addr, Mode = mode, Tout = 1, IsLoging = true };
+            new MdbsCtrl { Port = StandIn.Port, Baud = 115200, Addr = addr, Mode = mode, Tout = 1, IsLogging = true };
 
         static MdbsCtrlEventsArg Run(MdbsCtrl m, Func<bool> request)
         {
