@@ -249,42 +249,34 @@ namespace TTR01U25
         {
             // Only 40603..40606 are valid; other registers index outside DefaultTable and throw
             // IndexOutOfRangeException. Example: 40606 → 3 → 1.
-            reg -= 40603; // 40603 -> 0
-            reg = DefaultTable[reg];
-            return reg;
+            return DefaultTable[reg - 40603]; // 40603 -> 0
         }
         #region button/keypress event handlers
         private void btDown_Click(object sender, EventArgs e)
         {
-            int reg = Reg;
-            int min = Min;
-            int max = Max;
             int v = Val;
             // For the baud register the direction is reversed: minus raises the index and plus
             // lowers it, within 0..3. Example: 2 → minus → 3, and minus again stays 3.
-            if (reg == 40604) // BOD
+            if (Reg == 40604) // BOD
             {
-                if (++v > max) v = max;
+                if (++v > Max) v = Max;
             }
             else
             {
-                if (--v < min) v = min;
+                if (--v < Min) v = Min;
             }
             Val = v;
         }
         private void btUp_Click(object sender, EventArgs e)
         {
-            int reg = Reg;
-            int min = Min;
-            int max = Max;
             int v = Val;
-            if (reg == 40604) // BOD
+            if (Reg == 40604) // BOD
             {
-                if (--v < min) v = min;
+                if (--v < Min) v = Min;
             }
             else
             {
-                if (++v > max) v = max;
+                if (++v > Max) v = Max;
             }
             Val = v;
         }

@@ -89,11 +89,10 @@ namespace TTR01U25
         /// </summary>
         private void ClearView()
         {
-            string cClean = "";
-            lbAddr.Text = cClean;
-            lbBode.Text = cClean;
-            lbMode.Text = cClean;
-            lbTout.Text = cClean;
+            lbAddr.Text = "";
+            lbBode.Text = "";
+            lbMode.Text = "";
+            lbTout.Text = "";
             timeCtrl.ClearView();
             lbTout.Visible = fnTout.Visible = true;
         }

@@ -220,7 +220,7 @@ namespace TTR01U25
         }
         public static int TmprToInt(Byte t)
         {// -64 признак того что датчик темературы кристалла отсуствует
-            return ((int)t) - 64;
+            return t - 64;
         }
 
         private void gridView_UserDeletingRow(object sender, 
@@ -303,12 +303,12 @@ namespace TTR01U25
         {
             StringBuilder tt = new StringBuilder(32);
             tt.AppendFormat("{0:D2}-{1:D2}-{2:D4} {3:D2}:{4:D2} {5}",
-                (dt >> 16) & (31), // день
-                (dt >> 21) & (15), // месяц
-                (dt >> 25) + (2000), // год
-                (dt >> 11) & (31), // час
-                (dt >> 5) & (63), // минута
-                CurrTabl.WeekDay[dt & (7)]
+                (dt >> 16) & 31, // день
+                (dt >> 21) & 15, // месяц
+                (dt >> 25) + 2000, // год
+                (dt >> 11) & 31, // час
+                (dt >> 5) & 63, // минута
+                CurrTabl.WeekDay[dt & 7]
                 );
             return tt.ToString();
         }

@@ -86,7 +86,7 @@ namespace TTR01U25
       if (NotError)
       {
         timeCtrl.UpdateView(row, TimeCtrl.FromBytes(bbb), bbb[3] & 1);
-        UpdateEdit(row, (int)BELE.be2u16(bbb, 8));
+        UpdateEdit(row, BELE.be2u16(bbb, 8));
         UpdateVers(row, BytesToString(bbb, 96, 32));
         UpdateNumb(row, BytesToString(bbb, 10, 6));
         UpdateText(row, BytesToString(bbb, 16, 80));
@@ -104,8 +104,7 @@ namespace TTR01U25
     {
       if (Edit != null) 
       {
-        int obj = (int)Edit;
-        row["Edit"] = obj;
+        row["Edit"] = Edit.Value;
       }
     }
     
@@ -177,8 +176,7 @@ namespace TTR01U25
     
     private void change_Click(object sender, EventArgs e) 
     {
-      int Addr = ChangeTag;
-      switch (Addr) 
+      switch (ChangeTag) 
       {
       case 40309: 
         TextForm form = new TextForm();
@@ -188,8 +186,8 @@ namespace TTR01U25
           byte[] data = new byte [80];
           byte[] bytes = Encoding.GetEncoding(1251).GetBytes(form.UserText);
           Array.Copy(bytes, data, Math.Min(bytes.Length, data.Length));
-          mainForm.WriteMultiple(Addr, data);
-        };
+          mainForm.WriteMultiple(ChangeTag, data);
+        }
         break;
       default: break;
       }

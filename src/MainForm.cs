@@ -1015,10 +1015,8 @@ namespace TTR01U25
             if ( l >= 0 && t >= 0 && w > 0 && h > 0 )
             {
                StartPosition = FormStartPosition.Manual;
-               Point p = new Point( l, t );
-               Location = p;
-               Size s = new Size(w, h);
-               Size = s;
+               Location = new Point( l, t );
+               Size = new Size(w, h);
             }
          }
          Mdbs.Port = Properties.Settings.Default.MdbsPort;
@@ -1135,8 +1133,7 @@ namespace TTR01U25
 
       private void LogOnTag(int tag)
       {
-         bool logging = (tag < 80000);
-         Mdbs.IsLogging = logging;
+         Mdbs.IsLogging = (tag < 80000);
       }
       
       private void ResultColor(ResultEnum n, Color color)
@@ -1719,7 +1716,6 @@ namespace TTR01U25
          }
          else
          {
-            NotError = false;
             SetMessage("Ошибка чтения архива");
             cbHrec.Checked = false;
          }
@@ -2102,7 +2098,6 @@ namespace TTR01U25
 
       private bool OnProg_WRBUFF()                      // буфер прогружен
       {
-         bool b = true;
          AddrBuff += 128;
          prgsBar.Value = AddrPage+AddrBuff;
          if( AddrBuff < 1024 )                        //------------ есть еще буфер
@@ -2116,12 +2111,11 @@ namespace TTR01U25
             b2[1] = (byte)(AddrPage);
             Mdbs_WriteHoldings(80004, 0x2001, b2, "Загрузка ПО" );
          }
-         return b;
+         return true;
       }
 
       private bool OnProg_WRPAGE()
       {
-         bool b = true;
          AddrBuff = 0;
          AddrPage += 1024;
          prgsBar.Value = AddrPage+AddrBuff;
@@ -2136,14 +2130,14 @@ namespace TTR01U25
             b4[2] = 0x20; b4[3] = 0x00;
             Mdbs_WriteHoldings(80005, 0, b4, "Запуск приложения");
          }
-         return b;
+         return true;
       }
 
       private bool OnProg_STARTA()
       {
-         Thread.Sleep(1000*3500/1000);                             // время перезагрузки
+         Thread.Sleep(3500);                        // время перезагрузки
          SetMessage("Загрузка окончена");
-         Thread.Sleep(1000*3500/1000);                             // время перезагрузки
+         Thread.Sleep(3500);                        // время перезагрузки
          this.Cursor = Cursors.Default;
          Mdbs.EndProg();
          btClck_Click(this, new EventArgs());

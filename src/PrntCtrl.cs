@@ -186,7 +186,7 @@ namespace TTR01U25
                     const float sxBit = 78.74f;
                     float sxSpc = (rR.Width - sxTim - sxMod - sxPmp - sxPmp - sxBit);
 
-                    rR.Y += szF.Height * 1;
+                    rR.Y += szF.Height;
 
 					// Первая горизонтальная
                     g.DrawLine(pen, rR.X, rR.Y, rR.Right, rR.Y);

@@ -153,7 +153,7 @@ namespace TTR01U25
 
         public static string NinpToString(int d)
         {
-            return ((int)d).ToString();
+            return d.ToString();
         }
 
         public static string DinpToString(int d)

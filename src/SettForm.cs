@@ -182,12 +182,9 @@ namespace TTR01U25
         };
         public static int DefaultValue(int reg)
         {
-            int[] dv = DefaultTable;
             // Only 41101..41194 are valid; any other register indexes outside DefaultTable and throws
             // IndexOutOfRangeException. Example: 41117 → index 16 → 4.
-            reg -= 41101; // 41101 -> 0
-            reg = dv[reg];
-            return reg;
+            return DefaultTable[reg - 41101]; // 41101 -> 0
         }
         #endregion по умолчанию установки системы
 
@@ -197,13 +194,11 @@ namespace TTR01U25
         /// </summary>
         internal static byte[] DefaultBytes(string syst)
         {
-            int[] tab = DefaultTable;
-            int nbytes = SettTabl.NBYTES;
-            byte[] data = new byte[nbytes];
-            int max = nbytes / 2;
+            byte[] data = new byte[SettTabl.NBYTES];
+            int max = SettTabl.NBYTES / 2;
             for (int i = 0; i < max; i++)
             {
-                int v = tab[i];
+                int v = DefaultTable[i];
                 // The shift and mask turn negative entries into two's complement: −64 gives 0xFF
                 // then 0xC0, and 6144 gives 0x18 then 0x00.
                 data[2 * i] = (byte)((v >> 8) & 0xFF); // старший разряд
@@ -417,10 +412,7 @@ namespace TTR01U25
         /// </summary>
         private void btDown_Click(object sender, EventArgs e)
         {
-            int min = Min;
-            int max = Max;
-            int v = Val;
-            v -= Stp;
+            int v = Val - Stp;
             switch (Reg)
             {
                 case 41154: // Restart – Период перезапуска, мин
@@ -428,7 +420,7 @@ namespace TTR01U25
                 case 41166:
                     // For 41154, dropping below Min goes to 0 rather than Min: 10 → 9 → 0. From 0,
                     // the matching case in btUp_Click jumps back to 10.
-                    if (v < min)
+                    if (v < Min)
                     {
                         v = 0;
                         break;
@@ -437,14 +429,14 @@ namespace TTR01U25
                 case 41155: // CounRestart – Максимальное количество перезапусков
                     // From 255, one step down gives 254, which is above Max 20, so the value
                     // returns to 20.
-                    if (v > max)
+                    if (v > Max)
                     {
-                        v = max;
+                        v = Max;
                         break;
                     }
                     goto default;
                 default:
-                    if (v < min) v = min;
+                    if (v < Min) v = Min;
                     break;
             }
             Val = v;
@@ -454,10 +446,7 @@ namespace TTR01U25
         /// </summary>
         private void btUp_Click(object sender, EventArgs e)
         {
-            int min = Min;
-            int max = Max;
-            int v = Val;
-            v += Stp;
+            int v = Val + Stp;
             switch (Reg)
             {
                 case 41115:
@@ -468,23 +457,23 @@ namespace TTR01U25
                 case 41166:
                     // A value below Min is raised straight to Min, so 41154 at 0 goes to 10 in one
                     // step; values at or above Min go on to the Max clamp.
-                    if (v < min)
+                    if (v < Min)
                     {
-                        v = min;
+                        v = Min;
                         break;
                     }
                     goto default;
                 case 41155: // CounRestart – Максимальное количество перезапусков
                     // For 41155, stepping past Max goes to 255 rather than Max: 20 → 255. Further
                     // presses stay at 255 because 256 is again above Max.
-                    if (v > max)
+                    if (v > Max)
                     {
                         v = 255; // maximum uint8
                         break;
                     }
                     goto default;
                 default:
-                    if (v > max) v = max;
+                    if (v > Max) v = Max;
                     break;
             }
             Val = v;
